@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 回血
+/// </summary>
+public class Item05Trigger : MonoBehaviour
+{
+    void OnTriggerEnter()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 钥匙
+/// </summary>
+public class Item07Trigger : MonoBehaviour
+{
+    void OnTriggerEnter()
+    {
+    }
+}

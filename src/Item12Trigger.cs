@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 鬼火
+/// </summary>
+public class Item12Trigger : MonoBehaviour
+{
+    void OnTriggerEnter()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 火焰
+/// </summary>
+public class Item14Trigger : MonoBehaviour
+{
+    void OnTriggerEnter()
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a prefab reference only; it has no behaviour.
+/// </summary>
+public class UpgradeGrid : MonoBehaviour
+{
+    public GameObject prefab;
+
+	// Use this for initialization
+	void Start ()
+    {
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+	}
+}
