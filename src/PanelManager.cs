@@ -89,18 +89,24 @@ public class PanelManager : MonoBehaviour
     }
 
     /// <summary>
-    /// These report hooks have empty bodies; calling them currently has no effect.
+    /// These report hooks reach the sign-in service only when signed in.
     /// </summary>
     public void ReportHighScore(int score)
     {
+        if(!isAuthenticate)   return;
+        Social.ReportScore(score, "high_score", null);
     }
 
     public void ReportRichList(int money)
     {
+        if(!isAuthenticate)   return;
+        Social.ReportScore(money, "rich_list", null);
     }
 
     public void AchievementUnlock(string achievementId)
     {
+        if(!isAuthenticate)   return;
+        Social.ReportProgress(achievementId, 100, null);
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ public class PausePanel : MonoBehaviour
     void ClickMenu()
     {
         Player.self.Restart();
-        PanelManager.me.choosePanel.SetActiveRecursively(false);
+        PanelManager.me.pausePanel.SetActiveRecursively(false);
         PanelManager.me.mainPanel.SetActiveRecursively(true);
     }
 }
