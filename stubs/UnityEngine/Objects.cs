@@ -21,6 +21,9 @@ namespace UnityEngine
         public virtual string name { get; set; }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Instantiate((GameObject)original, position, rotation);
+
+        // The active, loaded components of that type.
+        public static T[] FindObjectsOfType<T>() where T : Component => Lifecycle.ActiveComponents<T>().ToArray();
     }
 
     public class GameObject : Object
