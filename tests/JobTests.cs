@@ -204,6 +204,7 @@ public class JobTests : SceneTest
         Host.Click("Pause");
         Assert.True(Shown("PausePanel") && !Shown("PlayPanel"));
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal("MEter : " + (int)player.attribute.CurDistance, Text("PausePanel/Distance"));
         Assert.Contains("ad sdk: interstitial ad at gamepause", output.ToString());
         float distance = player.attribute.CurDistance;
         Host.Click("Resume");
@@ -229,6 +230,7 @@ public class JobTests : SceneTest
         Host.Wait(1);
         Assert.Equal(PlayerState.dead, player.m_playerState);
         Assert.True(Shown("FailPanel") && !Shown("PlayPanel"));
+        Assert.Empty(Object.FindObjectsOfType<Item01Trigger>());
         Assert.Equal("Crystal : " + coins, Text("FailPanel/Crystals"));
         Assert.Equal(10 + coins, PersistValues.self.CryStal);
         Assert.Equal(coins, PersistValues.self.MaxCoin);
