@@ -221,6 +221,7 @@ public class PanelManager : MonoBehaviour
         backMessage.functionName = toStoreName;
         storePanel.SetActiveRecursively(false);
         characterPanel.SetActiveRecursively(false);
+        skillPanel.SetActiveRecursively(false);
         upgradesPanel.SetActiveRecursively(false);
         buyCoinPanel.SetActiveRecursively(true);
     }

@@ -57,7 +57,8 @@ public class Player : MonoBehaviour
 
     void Update()
     {
-        if (m_playerState != PlayerState.normal)
+        // Frozen while game time stands still (pause and its countdown).
+        if (m_playerState != PlayerState.normal || Time.timeScale == 0)
             return;
 
         float step = (accelerationLastTime > 0 ? accelerationSpeed : speed) * Time.deltaTime;

@@ -137,9 +137,10 @@ public class JobTests : SceneTest
         Host.Click("BuyGirl");
         Host.Click("Close");
         Assert.False(Shown("MoneyWarnWithoutBuyPanel"));
-        Host.Click("BuyGirl");
+        Host.Click("Skills");
+        Host.Click("ReviveItem/Buy");
         Host.Click("GetCrystal");
-        Assert.True(Shown("BuyCoinPanel") && !Shown("MoneyWarnWithoutBuyPanel") && !Shown("StorePanel"));
+        Assert.True(Shown("BuyCoinPanel") && !Shown("MoneyWarnWithoutBuyPanel") && !Shown("SkillPanel"));
     }
 
     [Fact]
@@ -207,7 +208,9 @@ public class JobTests : SceneTest
         Assert.Equal("MEter : " + (int)player.attribute.CurDistance, Text("PausePanel/Distance"));
         Assert.Contains("ad sdk: interstitial ad at gamepause", output.ToString());
         float distance = player.attribute.CurDistance;
+        Host.Swipe("left");
         Host.Click("Resume");
+        Assert.Equal(0, player.transform.position.x);
         Assert.Equal(distance, player.attribute.CurDistance);
         Host.Wait(3);
         Assert.Equal(1, Time.timeScale);
