@@ -22,7 +22,6 @@ namespace UnityEngine
         {
             Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.unscaledTime += frameTime;
             Time.realtimeSinceStartup += frameTime;
             Time.frameCount++;
             Lifecycle.Triggers();

@@ -174,13 +174,11 @@ namespace UnityEngine
         public Vector3 localScale { get; set; } = Vector3.one;
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
         public Vector3 forward => rotation * Vector3.forward;
         public int childCount => children.Count;
         public int GetChildCount() => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform FindChild(string name) => children.Find(c => c.name == name);
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
         // Keeps the world position and rotation, like Unity.
         public Transform parent

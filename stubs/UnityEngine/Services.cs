@@ -12,12 +12,11 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static int frameCount { get; internal set; }
         public static float timeScale { get; set; } = 1;
 
-        internal static void Reset() => (deltaTime, time, unscaledTime, realtimeSinceStartup, frameCount, timeScale) = (0, 0, 0, 0, 0, 1);
+        internal static void Reset() => (deltaTime, time, realtimeSinceStartup, frameCount, timeScale) = (0, 0, 0, 0, 1);
     }
 
     public static class PlayerPrefs
