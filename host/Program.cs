@@ -154,7 +154,7 @@ public static class Host
                 continue;
             List<string> items = new List<string>();
             for (int i = 0; i < panel.transform.GetChildCount(); ++i)
-                Describe(panel.transform.GetChild(i), items);
+                Describe(panel.transform.GetChild(i), "", items);
             text.Append(panel.name + ": " + string.Join("  ", items) + "\n");
         }
         Player p = Player.self;
@@ -166,24 +166,28 @@ public static class Host
         return text.ToString();
     }
 
-    static void Describe(Transform t, List<string> items)
+    /// <summary>
+    /// Objects inside a row are named with the row, as click takes them: ReviveItem/Buy.
+    /// </summary>
+    static void Describe(Transform t, string row, List<string> items)
     {
         GameObject go = t.gameObject;
         if (!go.activeInHierarchy)
             return;
+        string name = row + go.name;
         UILabel label = go.GetComponent<UILabel>();
         UISprite sprite = go.GetComponent<UISprite>();
         UICheckbox checkbox = go.GetComponent<UICheckbox>();
         if (label != null)
-            items.Add(go.name + " \"" + label.text + "\"");
+            items.Add(name + " \"" + label.text + "\"");
         if (checkbox != null)
-            items.Add((checkbox.isChecked ? "[x] " : "[ ] ") + go.name + (go.collider.enabled ? "" : " (locked)"));
+            items.Add((checkbox.isChecked ? "[x] " : "[ ] ") + name + (go.collider.enabled ? "" : " (locked)"));
         else if (Clickable(go))
-            items.Add("[" + go.name + "]" + (sprite != null ? "=" + sprite.spriteName : ""));
+            items.Add("[" + name + "]" + (sprite != null ? "=" + sprite.spriteName : ""));
         else if (sprite != null)
-            items.Add(go.name + "=" + sprite.spriteName);
+            items.Add(name + "=" + sprite.spriteName);
         for (int i = 0; i < t.GetChildCount(); ++i)
-            Describe(t.GetChild(i), items);
+            Describe(t.GetChild(i), go.name + "/", items);
     }
 
     static bool Clickable(GameObject go)
