@@ -53,7 +53,7 @@ public class UICheckbox : MonoBehaviour
 
 public class UITweener : MonoBehaviour
 {
-    public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
+    public enum Method { Linear, EaseInOut }
 
     public Method method;
     public float duration;
@@ -79,10 +79,7 @@ public class TweenScale : UITweener
     {
         elapsed += Time.deltaTime;
         float t = duration > 0 ? Mathf.Clamp(elapsed / duration, 0f, 1f) : 1f;
-        float eased = method == Method.EaseIn ? t * t
-            : method == Method.EaseOut ? 1 - (1 - t) * (1 - t)
-            : method == Method.EaseInOut ? t * t * (3 - 2 * t)
-            : t;
+        float eased = method == Method.EaseInOut ? t * t * (3 - 2 * t) : t;
         transform.localScale = Vector3.Lerp(from, to, eased);
         enabled = t < 1;
     }

@@ -122,11 +122,8 @@ namespace UnityEngine
         public override string name { get => owner.name; set => owner.name = value; }
         public string tag { get => owner.tag; set => owner.tag = value; }
         public Collider collider => owner.collider;
-        public Renderer renderer => owner.renderer;
         public Animation animation => owner.animation;
         public T GetComponent<T>() where T : class => owner.GetComponent<T>();
-        public T[] GetComponents<T>() where T : class => owner.GetComponents<T>();
-        public bool CompareTag(string tag) => owner.CompareTag(tag);
     }
 
     public class Behaviour : Component
@@ -151,7 +148,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Lifecycle.StartCoroutine(this, routine);
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0);
-        public static void print(object message) => Console.WriteLine(message);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Lifecycle.invokes.Add(new Lifecycle.Invocation { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate });
@@ -175,7 +171,6 @@ namespace UnityEngine
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public Vector3 right => rotation * Vector3.right;
         public Vector3 forward => rotation * Vector3.forward;
-        public int childCount => children.Count;
         public int GetChildCount() => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform FindChild(string name) => children.Find(c => c.name == name);
@@ -248,7 +243,7 @@ namespace UnityEngine
     {
         private Material materialValue;
 
-        public Material material { get => materialValue ??= new Material(); set => materialValue = value; }
+        public Material material => materialValue ??= new Material();
     }
 
     public class AudioSource : Behaviour
@@ -264,7 +259,6 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         [NonSerialized] private Dictionary<string, AnimationState> states;
-        public string playing;
 
         public AnimationState this[string name]
         {
@@ -275,8 +269,8 @@ namespace UnityEngine
             }
         }
 
-        public void Play(string name) => playing = name;
-        public void Stop(string name) => playing = null;
+        public void Play(string name) { }
+        public void Stop(string name) { }
     }
 
     public class WaitForSeconds
