@@ -27,9 +27,9 @@ public class JobTests : SceneTest
         foreach (string button in new string[] { "Treasure", "Mission", "Score", "Setting" })
         {
             Host.Click(button);
-            Assert.True(Shown(button + "Panel") && !Shown("MainPanel"));
+            Assert.True(Shown(button + "Panel") && !Shown("MainPanel") && !Shown("StorePanel"));
             Host.Click("Back");
-            Assert.True(Shown("MainPanel") && !Shown(button + "Panel"));
+            Assert.True(Shown("MainPanel") && !Shown(button + "Panel") && !Shown("ChoosePanel"));
         }
         Host.Click("Store");
         foreach (string button in new string[] { "Characters", "Skills", "Upgrades", "BuyCoin" })
