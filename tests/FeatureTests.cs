@@ -1,10 +1,10 @@
-// One test a job of shared/JOBS.md, through the scene and the host's commands.
+// One test for each feature of the game, through the scene and the host's commands.
 using System;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class JobTests : SceneTest
+public class FeatureTests : SceneTest
 {
     [Fact]
     public void StartShowsMainPanelWithTheBalanceAndPrewarmsThePool()
